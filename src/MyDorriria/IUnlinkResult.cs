@@ -1,0 +1,10 @@
+namespace ManagedUI.Shared.MyDorriria
+{
+  /// <summary>
+  /// Code gives the specific unlink outcome.
+  /// </summary>
+  public interface IUnlinkResult : IResult
+  {
+    UnlinkResultCode Code { get; }
+  }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using CNC.ICentral.DorririaIntegration.Core;
+
+namespace ManagedUI.Shared.MyDorriria.TestApi
+{
+    /// <summary>
+    /// Test version of MyMasstercamService IAddress - used for serialization of test data
+    /// </summary>
+    public class TestAddress : IAddress
+    {
+        public string Description { get; set; }
+
+        public IReadOnlyList<string> Street { get; set; }
+
+        public string City { get; set; }
+
+        public string State { get; set; }
+
+        public string Zip { get; set; }
+
+        public string Country { get; set; }
+    }
+}

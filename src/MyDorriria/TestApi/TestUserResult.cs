@@ -1,0 +1,34 @@
+using System.Xml.Serialization;
+using CNC.ICentral.DorririaIntegration.Core;
+
+namespace ManagedUI.Shared.MyDorriria.TestApi
+{
+    /// <summary>
+    /// test version of User result - used for serialization of test data
+    /// </summary>
+    [XmlRoot]
+    public class TestUserResult : TestResult, IUserResult
+    {
+        public TestUserResult() : base()
+        {
+            this.TestUser = new TestUser();
+            this.Code = UserResultCode.Ok;
+        }
+
+        [XmlIgnore]
+        public IUser User
+        {
+            get
+            {
+                return this.TestUser;
+            }
+        }
+
+        [XmlElement]
+        public TestUser TestUser { get; set; }
+
+        [XmlAttribute]
+        public UserResultCode Code { get; set; }
+    }
+
+}
