@@ -21,7 +21,7 @@ namespace ManagedUI.Shared.MyDorriria
         {
             get
             {
-                return wrappedResult.Code;
+                return (LinkResultCode)wrappedResult.Code;
             }
         }
 

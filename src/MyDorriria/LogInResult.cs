@@ -19,7 +19,7 @@ namespace ManagedUI.Shared.MyDorriria
         {
             get
             {
-                return wrappedResult.Code;
+                return (LogInResultCode)wrappedResult.Code;
             }
         }
     }

@@ -22,7 +22,7 @@ namespace ManagedUI.Shared.MyDorriria
         {
             get
             {
-                return wrappedResult.Code;
+                return (UnlinkResultCode)wrappedResult.Code;
             }
         }
     }

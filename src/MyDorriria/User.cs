@@ -149,7 +149,7 @@ namespace ManagedUI.Shared.MyDorriria
         {
             get
             {
-                return this.apiUser?.AffiliationType ?? UserAffiliation.None;
+                return (UserAffiliation?)this.apiUser?.AffiliationType ?? UserAffiliation.None;
             }
         }
 

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using CNC.ICentral.DorririaIntegration.Core;
 
 namespace ManagedUI.Shared.MyDorriria.TestApi
 {
+    using CNC.ICentral.DorririaIntegration.Core;
     /// <summary>
     /// Test version of MyMasstercamService IAddress - used for serialization of test data
     /// </summary>

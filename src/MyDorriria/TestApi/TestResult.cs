@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using CNC.ICentral.DorririaIntegration.Core;
 
 namespace ManagedUI.Shared.MyDorriria.TestApi
 {
+    using CNC.ICentral.DorririaIntegration.Core;
     /// <summary>
     /// Test version of result
     /// </summary>

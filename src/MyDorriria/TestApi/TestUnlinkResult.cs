@@ -1,8 +1,8 @@
 using System.Xml.Serialization;
-using CNC.ICentral.DorririaIntegration.Core;
 
 namespace ManagedUI.Shared.MyDorriria.TestApi
 {
+    using CNC.ICentral.DorririaIntegration.Core;
     /// <summary>
     /// Test version of Unlinked result
     /// </summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using CNC.ICentral.DorririaIntegration.Core;
 
 namespace ManagedUI.Shared.MyDorriria.TestApi
 {
+    using CNC.ICentral.DorririaIntegration.Core;
     /// <summary>
     /// Test Api user that is used for serialization and deserialization of test data
     /// </summary>

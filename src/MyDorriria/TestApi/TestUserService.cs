@@ -4,10 +4,10 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Threading.Tasks;
 using System.Threading;
-using CNC.ICentral.DorririaIntegration.Core;
 
 namespace ManagedUI.Shared.MyDorriria.TestApi
 {
+    using CNC.ICentral.DorririaIntegration.Core;
     /// <summary>
     /// test UserService instance
     /// </summary>
