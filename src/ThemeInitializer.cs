@@ -31,24 +31,27 @@ namespace ManagedUI.Shared {
         /// </summary>
         public static void Initialize() {
             // Mutex ownership is per thread, so the same thread that waits here must release it
-            // below. Repeated calls on one thread re-enter without blocking.
+            // below, also when the setup throws. Repeated calls on one thread re-enter without blocking.
             InitializationMutex.WaitOne();
-            if(!isInitialized) {
-                if(Application.Current == null)
-                    new Application() { ShutdownMode = ShutdownMode.OnExplicitShutdown };
-                SetupRuntimeCulture();
-                ThemeManager.BeginUpdate();
-                try {
-                    ThemeManager.AreNativeThemesEnabled = true;
-                    ThemeManager.CurrentTheme = "MetroLight";
-                } finally {
-                    ThemeManager.EndUpdate();
-                    // This is set even when applying the theme throws, so a failed theme setup is
-                    // never retried.
-                    isInitialized = true;
+            try {
+                if(!isInitialized) {
+                    if(Application.Current == null)
+                        new Application() { ShutdownMode = ShutdownMode.OnExplicitShutdown };
+                    SetupRuntimeCulture();
+                    ThemeManager.BeginUpdate();
+                    try {
+                        ThemeManager.AreNativeThemesEnabled = true;
+                        ThemeManager.CurrentTheme = "MetroLight";
+                    } finally {
+                        ThemeManager.EndUpdate();
+                        // This is set even when applying the theme throws, so a failed theme setup is
+                        // never retried.
+                        isInitialized = true;
+                    }
                 }
+            } finally {
+                InitializationMutex.ReleaseMutex();
             }
-            InitializationMutex.ReleaseMutex();
         }
 
         static void SetupRuntimeCulture() {
