@@ -113,6 +113,12 @@ namespace ManagedUI.Shared.Behaviors
         }
 
         /// <summary>
+        /// Holds the ItemTemplate that Initialize built, so that it is not taken for a custom one.
+        /// </summary>
+        private static readonly DependencyProperty OwnItemTemplateProperty =
+            DependencyProperty.RegisterAttached("OwnItemTemplate", typeof(DataTemplate), typeof(EditableEnumItemsControlBehavior));
+
+        /// <summary>
         /// Handler for <see cref="DataContextProperty"/> attached property change.
         /// </summary>
         private static void OnDataContextPropertyChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
@@ -221,6 +227,9 @@ namespace ManagedUI.Shared.Behaviors
             }
 
             var resxType = GetResxType(element);
+            // The template built on an earlier call is built anew for the current ResxType.
+            if (resxType != null && element.ItemTemplate == element.GetValue(OwnItemTemplateProperty))
+                element.ItemTemplate = null;
             if (resxType != null && element.ItemTemplate != null)
             {
                 // Force developer to choose either a specified ResxType or an ItemTemplate.
@@ -269,6 +278,7 @@ namespace ManagedUI.Shared.Behaviors
                         new Binding(string.Empty) { Converter = imageConverter }));
                 }
                 element.ItemTemplate = dataTemplate;
+                element.SetValue(OwnItemTemplateProperty, dataTemplate);
             }
 
             // ComboBox and IRibbon elements derive from Selector which has a
