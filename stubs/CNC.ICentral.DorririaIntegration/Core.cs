@@ -93,12 +93,14 @@ namespace CNC.ICentral.DorririaIntegration.Core
     {
         LinkOk = 1,
         CommunicationError = 26,
+        UserNotLoggedIn = 27,
     }
 
     public enum UnlinkResultCode
     {
         UnlinkOk = 1,
         CommunicationError = 20,
+        UserNotLoggedIn = 30,
     }
 
     public enum UserResultCode

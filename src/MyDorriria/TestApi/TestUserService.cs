@@ -42,9 +42,9 @@ namespace ManagedUI.Shared.MyDorriria.TestApi
             {
                 return new TestUserResult()
                 {
-                    TestUser = this.currentUseCase.User,
+                    TestUser = this.currentUseCase?.User,
                     Code = UserResultCode.Ok,
-                    IsSuccess = true
+                    IsSuccess = this.currentUseCase != null
                 };
             });
         }
@@ -94,7 +94,7 @@ namespace ManagedUI.Shared.MyDorriria.TestApi
             {
                 System.Threading.Thread.Sleep(this.ProcessingDuration);
 
-                TestLinkResult linkResult = this.currentUseCase.LinkResult;
+                TestLinkResult linkResult = this.currentUseCase?.LinkResult ?? new TestLinkResult() { Code = LinkResultCode.UserNotLoggedIn };
 
                 linkResult.IsSuccess = linkResult.Code == LinkResultCode.LinkOk;
 
@@ -114,7 +114,7 @@ namespace ManagedUI.Shared.MyDorriria.TestApi
             {
                 System.Threading.Thread.Sleep(this.ProcessingDuration);
 
-                TestUnlinkResult unlinkResult = this.currentUseCase.UnlinkResult;
+                TestUnlinkResult unlinkResult = this.currentUseCase?.UnlinkResult ?? new TestUnlinkResult() { Code = UnlinkResultCode.UserNotLoggedIn };
 
                 unlinkResult.IsSuccess = unlinkResult.Code == UnlinkResultCode.UnlinkOk;
 
