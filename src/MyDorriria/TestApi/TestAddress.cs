@@ -4,7 +4,7 @@ namespace ManagedUI.Shared.MyDorriria.TestApi
 {
     using CNC.ICentral.DorririaIntegration.Core;
     /// <summary>
-    /// Test version of MyMasstercamService IAddress - used for serialization of test data
+    /// Test version of MyDorririaServices IAddress - used for serialization of test data
     /// </summary>
     public class TestAddress : IAddress
     {
