@@ -1,5 +1,4 @@
 using CNC.ICentral.DorririaIntegration.Core;
-using System;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Security;
@@ -65,13 +64,6 @@ namespace ManagedUI.Shared.MyDorriria
         {
             this.apiUserService = apiUserService;
             this.User = new User(null);
-
-            var linkResults = Enum.GetValues(typeof(LinkResultCode));
-            var apiLinkResults = Enum.GetValues(typeof(CNC.ICentral.DorririaIntegration.Core.LinkResultCode));
-            var unlinkResults = Enum.GetValues(typeof(UnlinkResultCode));
-            var apiUnlinkResults = Enum.GetValues(typeof(CNC.ICentral.DorririaIntegration.Core.UnlinkResultCode));
-            var logInResults = Enum.GetValues(typeof(LogInResultCode));
-            var apiLogInResults = Enum.GetValues(typeof(CNC.ICentral.DorririaIntegration.Core.LoginResultCode));
         }
 
         #endregion
