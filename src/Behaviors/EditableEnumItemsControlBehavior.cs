@@ -132,7 +132,6 @@ namespace ManagedUI.Shared.Behaviors
                     Initialize(element);
                 }
                 else
-                if (args.NewValue == null)
                 {
                     element.ItemsSource = null;
                     element.ItemTemplate = null;
